@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins the bullet about Z and moves it toward one target, chosen by level.
+/// </summary>
+public class Forward_BulletMovement : MonoBehaviour
+{
+    public float bulletSpeed;
+    public float bulletRotation;
+    public Transform[] target;
+    private int i;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Levels 2, 4 and 6 aim at targets 0, 1 and 2; other levels keep the default 0.
+        if (PlayerPrefs.GetInt("Selected_level") == 2)
+        {
+            i = 0;
+        }
+        else if (PlayerPrefs.GetInt("Selected_level") == 4)
+        {
+           
+                i = 1;
+        
+        }
+        else if (PlayerPrefs.GetInt("Selected_level") == 6)
+        {
+
+            i = 2;
+
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z + Time.deltaTime * bulletRotation);
+        // MoveTowards never overshoots, so the bullet stops on the target.
+        transform.position = Vector3.MoveTowards(transform.position, target[i].position, bulletSpeed * Time.deltaTime);
+    }
+}
