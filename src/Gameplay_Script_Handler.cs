@@ -37,8 +37,8 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt("ChartBoastPart",1);
 		// The level number is used directly as the array index, so level N activates
-		// totalLevels[N]. The check keeps loadNextLevel inside the bound the code allows.
-		if (selectedLevel_Prefs<=totalLevels.Length) {
+		// totalLevels[N]. The check keeps loadNextLevel inside the array.
+		if (selectedLevel_Prefs<totalLevels.Length) {
 			loadNextLevel(selectedLevel_Prefs);
 		}
 		// The loading screen stays up for 2 seconds and then opens the objective dialog.
@@ -86,7 +86,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		ConsoliGSSUtills.hideBanner();
 
 		
-		if (selectedLevel_Prefs<=totalLevels.Length) {
+		if (selectedLevel_Prefs<totalLevels.Length) {
 			loadNextLevel(selectedLevel_Prefs);
 		}
 		
@@ -466,9 +466,9 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		GameObject.Find("Button Sound").GetComponent<AudioSource>().Play();
 		
 		
-		// The player moves on while the level number is below the array length. After the last
+		// The player moves on while a next level is in the array. After the last
 		// level the game returns to scene 0 and marks that it came from gameplay.
-		if(selectedLevel_Prefs < totalLevels.Length)
+		if(selectedLevel_Prefs < totalLevels.Length-1)
 		{
 			PlayerPrefs.SetInt("Selected_level",PlayerPrefs.GetInt("Selected_level",1)+1);
 			selectedLevel_Prefs = PlayerPrefs.GetInt("Selected_level",1);

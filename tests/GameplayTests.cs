@@ -25,4 +25,23 @@ public class GameplayTests : SceneTest
 		h = Start(4).handler;
 		Assert.False(h.Car[0].activeSelf || h.RccCameras[0].activeSelf);
 	}
+
+	[Fact]
+	public void NextButtonMovesOnUntilTheLastLevelThenGoesBackToTheMenu()
+	{
+		Start(12).handler.next_button_pressed();
+		Assert.Equal(13, PlayerPrefs.GetInt("Selected_level"));
+		Assert.Equal(1, Application.loadedLevel);
+
+		Start(13).handler.next_button_pressed();
+		Assert.Equal(13, PlayerPrefs.GetInt("Selected_level"));
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal("Yes", PlayerPrefs.GetString("Coming_From_GP"));
+
+		// a level past the last starts without a level object
+		new Level(13);
+		PlayerPrefs.SetInt("Selected_level", 14);
+		Engine.Step();
+		Assert.True(GameObject.Find("Loading Screen"));
+	}
 }
