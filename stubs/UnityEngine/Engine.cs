@@ -30,7 +30,7 @@ namespace UnityEngine
 		/// <summary>The key is down during the next frame.</summary>
 		public static void Press(KeyCode key) { pressed.Add(key); }
 
-		public static void RunSeconds(float seconds) { Step((int)System.Math.Ceiling(seconds / frameTime)); }
+		public static void RunSeconds(float seconds) { Step((int)System.Math.Round(seconds / frameTime)); }
 
 		public static void Step(int frames = 1)
 		{
