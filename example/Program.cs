@@ -44,7 +44,7 @@ static class Program
 			GameObject zone = level.parking.gameObject;
 			zone.SendMessage("OnTriggerEnter", level.carCollider);
 			Run(() => { zone.SendMessage("OnTriggerStay", level.carCollider); return !zone.activeSelf; }, 500);
-			Console.WriteLine("parked: the player is on foot at " + level.player.transform.position);
+			Console.WriteLine(level.parking.Robbery_side.activeSelf ? "parked: on foot at " + level.player.transform.position : "parked: the car is frozen");
 		}
 		Run(() => Array.Exists(ends, o => o.activeSelf), 10000);
 		Console.WriteLine("unlocked level: " + PlayerPrefs.GetInt("unlockLevel"));

@@ -110,10 +110,9 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float deltaTime;
 		internal static double now;
-		public static float time { get { return (float)now; } }
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
