@@ -14,7 +14,7 @@ public class ConsoliAds : MonoBehaviour
 
 	public void LogScreen(string screen)
 	{
-		Debug.Log("ads: log screen " + screen);
+		ConsoliGSSUtills.logScreen(screen);
 	}
 
 	public string RateUsURL()
