@@ -126,9 +126,10 @@ public class Level
 				targets[i] = Make("Target " + i, content).transform;
 				targets[i].position = new Vector3(10 * i - 10, 1, 80);
 			}
-			GameObject hit = Make("Flesh", targets[(number - 2) / 2].gameObject);
+			Transform aimed = targets[(number - 2) / 2];
+			GameObject hit = Make("Flesh", aimed.gameObject);
 			hit.tag = "Flesh";
-			hit.transform.position = targets[(number - 2) / 2].position;
+			hit.transform.position = aimed.position;
 			flesh = hit.AddComponent<Collider>();
 			bullet = Make("Bullet", content, false);
 			bullet.AddComponent<SniperBulletSpwaner>();
