@@ -70,6 +70,13 @@ public class Spawn_FPS_Player_Object : MonoBehaviour
         fps_player_object.crosshairEnabled = false;
 
         applyBreaks = false;
+        // Getting in ends a freeze cycle that getting out started, and releases the car.
+        if (once)
+        {
+            StopAllCoroutines();
+            once = false;
+            rcc_Controller.rigid.isKinematic = false;
+        }
         Get_In_Collider1.SetActive(false);
    
         Get_In_Collide2.SetActive(false);

@@ -191,6 +191,14 @@ public class DrivingTests : SceneTest
 		Assert.False(rcc.rigid.isKinematic);
 		Seconds(2);
 		Assert.True(rcc.rigid.isKinematic);
+		// getting back in ends the freeze cycle, also within two seconds of getting out
+		swap.spawn_FPS_Player_inSide_Car();
+		Assert.False(rcc.rigid.isKinematic);
+		swap.spawn_FPS_Player_OutSide_Car();
+		Seconds(1);
+		swap.spawn_FPS_Player_inSide_Car();
+		Seconds(1.1f);
+		Assert.False(rcc.rigid.isKinematic);
 	}
 
 	[Fact]

@@ -96,6 +96,7 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(IEnumerator routine) { Engine.routines.RemoveAll(r => r.body == routine); }
+		public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
