@@ -11,8 +11,8 @@ public class SniperBulletSpwaner : MonoBehaviour {
     }
 
     void Update () {
-        // Moves the bullet at 15 units per second.
-        transform.Translate(-1 * transform.forward * 15 * Time.deltaTime);
+        // Moves the bullet back along its own axis at 15 units per second.
+        transform.Translate(-1 * Vector3.forward * 15 * Time.deltaTime);
     }
 
     void OnTriggerEnter(Collider col)

@@ -27,6 +27,15 @@ public class ScriptTests : SceneTest
 		Seconds(0.2f);
 		Assert.True(level.handler.level_complete.activeSelf);
 		Assert.Equal(5, PlayerPrefs.GetInt("unlockLevel"));
+
+		// a bullet spawned turned to the side moves back along its own axis
+		Engine.Clear();
+		level = Start(4);
+		level.bullet.GetComponent<Forward_BulletMovement>().enabled = false;
+		level.bullet.transform.eulerAngles = new Vector3(0, 90, 0);
+		level.bullet.SetActive(true);
+		Engine.Step();
+		Assert.True(Vector3.Distance(new Vector3(-0.3f, 0, 0), level.bullet.transform.position) < 1e-4f);
 	}
 
 	[Fact]
