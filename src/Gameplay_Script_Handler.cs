@@ -104,8 +104,8 @@ public class Gameplay_Script_Handler : MonoBehaviour {
     void Update()
     {
 		
-		// The back key on Android opens the pause menu.
-		if(Input.GetKeyDown(KeyCode.Escape))
+		// The back key on Android opens the pause menu until the level fails or completes.
+		if(Input.GetKeyDown(KeyCode.Escape) && !level_complete_or_fail_event)
 		{
 			pause_game_play();
 		}
