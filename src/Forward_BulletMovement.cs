@@ -8,7 +8,7 @@ public class Forward_BulletMovement : MonoBehaviour
     public float bulletSpeed;
     public float bulletRotation;
     public Transform[] target;
-    private int i;
+    private int targetIndex;
 
 
     // Start is called before the first frame update
@@ -17,18 +17,18 @@ public class Forward_BulletMovement : MonoBehaviour
         // Levels 2, 4 and 6 aim at targets 0, 1 and 2; other levels keep the default 0.
         if (PlayerPrefs.GetInt("Selected_level") == 2)
         {
-            i = 0;
+            targetIndex = 0;
         }
         else if (PlayerPrefs.GetInt("Selected_level") == 4)
         {
            
-                i = 1;
+                targetIndex = 1;
         
         }
         else if (PlayerPrefs.GetInt("Selected_level") == 6)
         {
 
-            i = 2;
+            targetIndex = 2;
 
         }
     }
@@ -38,6 +38,6 @@ public class Forward_BulletMovement : MonoBehaviour
     {
         transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z + Time.deltaTime * bulletRotation);
         // MoveTowards never overshoots, so the bullet stops on the target.
-        transform.position = Vector3.MoveTowards(transform.position, target[i].position, bulletSpeed * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, target[targetIndex].position, bulletSpeed * Time.deltaTime);
     }
 }
