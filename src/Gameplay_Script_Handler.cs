@@ -37,9 +37,9 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt("ChartBoastPart",1);
 		// The level number is used directly as the array index, so level N activates
-		// totalLevels[N]. The check keeps loadNextLevel inside the array.
+		// totalLevels[N]. The check keeps loadLevel inside the array.
 		if (selectedLevel_Prefs<totalLevels.Length) {
-			loadNextLevel(selectedLevel_Prefs);
+			loadLevel(selectedLevel_Prefs);
 		}
 		// The loading screen stays up for 2 seconds and then opens the objective dialog.
 		StartCoroutine(loadScreenDisplay());
@@ -87,7 +87,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 
 		
 		if (selectedLevel_Prefs<totalLevels.Length) {
-			loadNextLevel(selectedLevel_Prefs);
+			loadLevel(selectedLevel_Prefs);
 		}
 		
 	}
@@ -139,7 +139,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		gp_2.SetActive(true);
 		gp_3.SetActive(true);
 	}
-	IEnumerator wait()
+	IEnumerator zoom_button_hint()
 	{
 		
 		ZoomButton.GetComponent<Animator>().enabled = true;
@@ -238,7 +238,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		// The zoom-button hint plays only on level 2.
 		if(PlayerPrefs.GetInt("Selected_level")== 2 )
 		{
-		StartCoroutine( wait() );
+		StartCoroutine( zoom_button_hint() );
 		}
 		Fps_player.SetActive(true);
 	}
@@ -485,7 +485,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 	
 	}
 	
-	void loadNextLevel(int levelNumber)
+	void loadLevel(int levelNumber)
 	{
 		totalLevels[levelNumber].SetActive(true);
 		
