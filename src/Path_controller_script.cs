@@ -105,11 +105,11 @@ public class Path_controller_script : MonoBehaviour {
 
 		if (other.transform.gameObject.name == "Car") {
 			temp_car=other.transform.gameObject;
-			// Each hit makes the body non-kinematic with mass 1 so it can be pushed. SetKinmetic
+			// Each hit makes the body non-kinematic with mass 1 so it can be pushed. SetKinematic
 			// restores it after 4 seconds.
 			GetComponent< Rigidbody>().isKinematic=false;
 			GetComponent< Rigidbody>().mass=1;
-			StartCoroutine(SetKinmetic());
+			StartCoroutine(SetKinematic());
 						// Health is the bar's z scale, reduced by HitRatio per hit. With z at 1
 						// and HitRatio at 0.25, four hits reach 0 and the fifth hit completes the
 						// level.
@@ -117,17 +117,17 @@ public class Path_controller_script : MonoBehaviour {
 								Health_bar_front.transform.localScale = new Vector3 (Health_bar_front.transform.localScale.x, Health_bar_front.transform.localScale.y, Health_bar_front.transform.localScale.z - HitRatio);
 						} else if(Health_bar_front.transform.localScale.z <= 0)
 						{
-								StartCoroutine (GameCompelte ());
+								StartCoroutine (GameComplete ());
 						}
 				}
 		}
 
-	IEnumerator SetKinmetic()
+	IEnumerator SetKinematic()
 	{
 		yield return new WaitForSeconds(4);
 		GetComponent< Rigidbody>().isKinematic=true;
 		GetComponent< Rigidbody>().mass=100;
-		StopCoroutine(SetKinmetic());
+		StopCoroutine(SetKinematic());
 	}
 
 	IEnumerator GameFail()
@@ -139,7 +139,7 @@ public class Path_controller_script : MonoBehaviour {
 	}
 
 
-	IEnumerator GameCompelte()
+	IEnumerator GameComplete()
 	{
 		// IsStopAgent blocks any further SetDestination calls.
 		IsStopAgent = true;
@@ -149,7 +149,7 @@ public class Path_controller_script : MonoBehaviour {
 		yield return new WaitForSeconds(3);
 		Car_Controls.SetActive (false);
 		Gsh.level_complete_dailoug ();
-		StopCoroutine (GameCompelte ());
+		StopCoroutine (GameComplete ());
 
 		}
 

@@ -101,7 +101,7 @@ public class Spawn_FPS_Player_Object : MonoBehaviour
             if (!once)
             {
                 once = true;
-                StartCoroutine(delayed_kinamtic());
+                StartCoroutine(delayed_kinematic());
             }
         }
     }
@@ -110,7 +110,7 @@ public class Spawn_FPS_Player_Object : MonoBehaviour
     /// Freezes the car 2 seconds after braking starts and releases it 2 seconds later. Clearing
     /// once lets FixedUpdate start the next cycle.
     /// </summary>
-    IEnumerator delayed_kinamtic()
+    IEnumerator delayed_kinematic()
     {
         yield return new WaitForSeconds(2);
         rcc_Controller.rigid.isKinematic = true;
