@@ -38,7 +38,7 @@ public class Path_controller_script : MonoBehaviour {
 		// The waypoints are the children of waypointLength, in hierarchy order.
 		wayPoints = new Transform[waypointLength.transform.childCount];
 		for (int i = 0; i < waypointLength.transform.childCount; i++)
-			wayPoints[i] = waypointLength.transform.GetChild(i).transform;
+			wayPoints[i] = waypointLength.transform.GetChild(i);
 	}
 
 	void Update () {

@@ -38,8 +38,8 @@ public class Spawn_FPS_Player_Object : MonoBehaviour
     public void spawn_FPS_Player_OutSide_Car()
     {
         
-        fps_player.transform.position = new Vector3(outSide_SpawnArea.transform.position.x, outSide_SpawnArea.transform.position.y, outSide_SpawnArea.transform.position.z);
-        fps_player.transform.eulerAngles = new Vector3(outSide_SpawnArea.transform.eulerAngles.x, outSide_SpawnArea.transform.eulerAngles.y, outSide_SpawnArea.transform.eulerAngles.z);
+        fps_player.transform.position = outSide_SpawnArea.transform.position;
+        fps_player.transform.eulerAngles = outSide_SpawnArea.transform.eulerAngles;
         inCar = false;
         fps_UI_Container.SetActive(true);
         car_UI_Container.SetActive(false);
@@ -60,8 +60,8 @@ public class Spawn_FPS_Player_Object : MonoBehaviour
     public void spawn_FPS_Player_inSide_Car()
     {
         
-        fps_player.transform.position = new Vector3(inside_SpawnArea.transform.position.x, inside_SpawnArea.transform.position.y, inside_SpawnArea.transform.position.z);
-        fps_player.transform.eulerAngles = new Vector3(inside_SpawnArea.transform.eulerAngles.x, inside_SpawnArea.transform.eulerAngles.y, inside_SpawnArea.transform.eulerAngles.z);
+        fps_player.transform.position = inside_SpawnArea.transform.position;
+        fps_player.transform.eulerAngles = inside_SpawnArea.transform.eulerAngles;
       
         inCar = true;
         fps_UI_Container.SetActive(false);

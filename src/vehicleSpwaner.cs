@@ -41,7 +41,7 @@ public class vehicleSpwaner : MonoBehaviour
         else
         {
 
-            Car.gameObject.SetActive(false);
+            Car.SetActive(false);
             Rcc_camera.SetActive(false);
 
         }
